@@ -1,0 +1,4 @@
+namespace Obsalin;
+public partial class FrmYalwaCnSetting : Sunny.UI.UIEditForm
+{
+}
