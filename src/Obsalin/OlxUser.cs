@@ -23,3 +23,11 @@ public class OlxUserData
     public OlxShowroomAddress showroom_address { get; set; }
     public string verification_status { get; set; }
 }
+
+public class OlxUserImages
+{
+}
+
+public class OlxShowroomAddress
+{
+}

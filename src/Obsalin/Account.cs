@@ -1,0 +1,7 @@
+namespace Obsalin;
+
+public class Account
+{
+    public string Code { get; set; }
+    public int Id { get; set; }
+}

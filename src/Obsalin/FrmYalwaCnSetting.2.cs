@@ -1,4 +1,0 @@
-namespace Obsalin;
-public partial class FrmYalwaCnSetting : Sunny.UI.UIEditForm
-{
-}
