@@ -105,7 +105,7 @@ namespace Obsalin
 
                 p = 3;
                 Session.Cfg.Username = this.Username.Text;
-                Session.Cfg.Password = this.Password.Text.EncryptRSA("");
+                Session.Cfg.Password = this.Password.Text.EncryptRSA("UIЄNөωroုックびኇ果UIАղСтດ彡ᦥpニτᵰcetb");
                 Session.Cfg.IsSaveOnlyHasPhone = this.IsSaveOnlyHasPhone.Checked;
                 Session.Cfg.IntervalListMin = Convert.ToInt32(this.IntervalListMin.Text);
                 Session.Cfg.IntervalListMax = Convert.ToInt32(this.IntervalListMax.Text);
@@ -114,7 +114,7 @@ namespace Obsalin
                 Session.Cfg.IntervalDetailMin = Convert.ToInt32(this.IntervalDetailMin.Text);
                 Session.Cfg.IntervalDetailMax = Convert.ToInt32(this.IntervalDetailMax.Text);
                 Session.Cfg.FilterUrls = this.FilterUrls.Text;
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
             }
             catch (Exception ex)
             {
@@ -159,7 +159,7 @@ namespace Obsalin
             this.IsSaveOnlyHasPhone.Text = t.IsSaveOnlyHasPhone;
             this.LblInterval.Text = t.Interval;
 
-            this.LblIntervalList.Text = t.GetDetail;
+            this.LblIntervalList.Text = t.GetList;
             this.LblIntervalNextPage.Text = t.NextPage;
             this.LblIntervalDetail.Text = t.GetDetail;
             this.LblSecond1.Text = t.Seconds;
