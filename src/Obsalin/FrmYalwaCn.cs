@@ -34,9 +34,10 @@ public class FrmYalwaCn : Form
         try
         {
             using var web = new WebClient { Encoding = Encoding.UTF8 };
-            for (int n = Session.Page + 1; !IsDisposed && Session.JmlInsert < Session.TargetLimit; n++)
+            int first = Session.Page + 1;
+            for (int n = first; !IsDisposed && Session.JmlInsert < Session.TargetLimit; n++)
             {
-                if (n > Session.Page + 1) Wait(cfg.IntervalNextPageMin, cfg.IntervalNextPageMax);
+                if (n > first) Wait(cfg.IntervalNextPageMin, cfg.IntervalNextPageMax);
                 string list = web.DownloadString($"{site}/search?q={Uri.EscapeDataString(Session.SearchKeyword)}&page={n}");
                 var ids = Regex.Matches(list, "href=\"/biz/([^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
                 if (ids.Count == 0) break;
