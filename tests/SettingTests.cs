@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Obsalin;
@@ -56,23 +55,16 @@ public class SettingTests
     }
 
     [Fact]
-    public void AnEmptyIntervalIsLoggedInsteadOfThrown()
+    public void ABadIntervalKeepsTheDialogOpenAndSavesNothing()
     {
         var session = NewSession();
         using var form = Open(session);
-        Field<TextBox>(form, "IntervalNextPageMax").Text = "";
-        var console = Console.Out;
-        var log = new StringWriter();
-        Console.SetOut(log);
-        try
-        {
-            form.AcceptButton.PerformClick();
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        Assert.Contains("btnOK_Click", log.ToString());
-        Assert.Equal(5, session.Cfg.IntervalNextPageMax);
+        Field<TextBox>(form, "Username").Text = "bob";
+        Field<TextBox>(form, "IntervalNextPageMax").Text = "x";
+        EventHandler close = (s, e) => Application.OpenForms[Application.OpenForms.Count - 1].Close();
+        Application.Idle += close;
+        form.AcceptButton.PerformClick();
+        Application.Idle -= close;
+        Assert.Equal((DialogResult.None, "ann"), (form.DialogResult, session.Cfg.Username));
     }
 }

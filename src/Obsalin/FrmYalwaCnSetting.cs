@@ -103,6 +103,7 @@ namespace Obsalin
                 if (IntervalDetailMax.Text == "") IntervalDetailMax.Text = "";
                 if ((FilterUrls.Text).Right(1) == "") FilterUrls.Text = FilterUrls.Text.Left(FilterUrls.Text.Length - 1);
 
+                foreach (var box in new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax }) Convert.ToInt32(box.Text);
                 p = 3;
                 Session.Cfg.Username = this.Username.Text;
                 Session.Cfg.Password = this.Password.Text.EncryptRSA("UIЄNөωroုックびኇ果UIАղСтດ彡ᦥpニτᵰcetb");
@@ -119,6 +120,8 @@ namespace Obsalin
             catch (Exception ex)
             {
                 App.Debug($"btnOK_Click {p}, {ex.Message}", "OK");
+                DialogResult = DialogResult.None;
+                MessageBox.Show(this, ex.Message, Text);
             }
         }
 
