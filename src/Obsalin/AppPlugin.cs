@@ -2,11 +2,8 @@
  * Wraps one account for the host: the constructor builds the working form and a template form tied
  * to it, and the host's start, stop and reset calls all go to the working form.
  */
-using Obsalin;
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Microsoft.CSharp.RuntimeBinder;
 
 namespace Obsalin
 {
