@@ -12,12 +12,10 @@ internal static class Module1
         if (Assembly.GetExecutingAssembly().FullName == Assembly.GetCallingAssembly().FullName)
         {
             StringBuilder s = new StringBuilder();
-            string x = text;
-
-            for (int i = 0; i < x.Length; i++)
+            for (int i = 0; i < text.Length; i++)
             {
                 // The XOR yields an int, and the cast keeps only its low 16 bits.
-                s.Append((char)(x[i] ^ key));
+                s.Append((char)(text[i] ^ key));
             }
 
             return s.ToString();

@@ -33,7 +33,7 @@ namespace Obsalin
 
         public void Stop()
         {
-            ((Form)FrmPlugin).Close();
+            FrmPlugin.Close();
         }
 
         public void ResetCount()

@@ -75,8 +75,7 @@ namespace Obsalin
 
         private void BtnReset_Click(object sender, EventArgs e)
         {
-            AppSettings cfg = new AppSettings();
-            SetCfg(cfg);
+            SetCfg(new AppSettings());
         }
 
         private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
@@ -99,7 +98,7 @@ namespace Obsalin
                 if (IntervalNextPageMax.Text == "") IntervalNextPageMax.Text = "";
                 if (IntervalDetailMin.Text == "") IntervalDetailMin.Text = "";
                 if (IntervalDetailMax.Text == "") IntervalDetailMax.Text = "";
-                if ((FilterUrls.Text).Right(1) == "") FilterUrls.Text = FilterUrls.Text.Left(FilterUrls.Text.Length - 1);
+                if (FilterUrls.Text.Right(1) == "") FilterUrls.Text = FilterUrls.Text.Left(FilterUrls.Text.Length - 1);
 
                 foreach (var box in new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax }) Convert.ToInt32(box.Text);
                 p = 3;
@@ -172,7 +171,7 @@ namespace Obsalin
 
         public void SetFilterPhoneInitial()
         {
-            string info = "", s, t;
+            string info = "", s;
             try
             {
                 this.FilterPhoneInitial.Text = this.FilterPhoneInitial.Text.Replace("", "");
