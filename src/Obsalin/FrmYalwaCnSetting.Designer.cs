@@ -28,19 +28,19 @@ partial class FrmYalwaCnSetting
 
         LblIntervalList = new UILabel { Bounds = new Rectangle(20, 248, 110, 20) };
         IntervalListMin = new UITextBox { Bounds = new Rectangle(140, 245, 50, 23) };
-        uiLabel11 = new UILabel { Bounds = new Rectangle(195, 248, 15, 20), Text = "-" };
+        LblTo1 = new UILabel { Bounds = new Rectangle(195, 248, 15, 20), Text = "-" };
         IntervalListMax = new UITextBox { Bounds = new Rectangle(215, 245, 50, 23) };
         LblSecond1 = new UILabel { Bounds = new Rectangle(275, 248, 100, 20) };
 
         LblIntervalNextPage = new UILabel { Bounds = new Rectangle(20, 275, 110, 20) };
         IntervalNextPageMin = new UITextBox { Bounds = new Rectangle(140, 272, 50, 23) };
-        uiLabel7 = new UILabel { Bounds = new Rectangle(195, 275, 15, 20), Text = "-" };
+        LblTo2 = new UILabel { Bounds = new Rectangle(195, 275, 15, 20), Text = "-" };
         IntervalNextPageMax = new UITextBox { Bounds = new Rectangle(215, 272, 50, 23) };
         LblSecond2 = new UILabel { Bounds = new Rectangle(275, 275, 100, 20) };
 
         LblIntervalDetail = new UILabel { Bounds = new Rectangle(20, 302, 110, 20) };
         IntervalDetailMin = new UITextBox { Bounds = new Rectangle(140, 299, 50, 23) };
-        uiLabel1 = new UILabel { Bounds = new Rectangle(195, 302, 15, 20), Text = "-" };
+        LblTo3 = new UILabel { Bounds = new Rectangle(195, 302, 15, 20), Text = "-" };
         IntervalDetailMax = new UITextBox { Bounds = new Rectangle(215, 299, 50, 23) };
         LblSecond3 = new UILabel { Bounds = new Rectangle(275, 302, 100, 20) };
 
@@ -52,9 +52,9 @@ partial class FrmYalwaCnSetting
         TabOptions.Controls.AddRange(new Control[] {
             LblLogin, LblUsername, Username, LblPassword, Password,
             LblOptions, IsSaveOnlyHasPhone, LblPhoneFormat, PhoneFormat, LblFilterPhoneInitial, FilterPhoneInitial, FilterPhoneInitialInfo,
-            LblInterval, LblIntervalList, IntervalListMin, uiLabel11, IntervalListMax, LblSecond1,
-            LblIntervalNextPage, IntervalNextPageMin, uiLabel7, IntervalNextPageMax, LblSecond2,
-            LblIntervalDetail, IntervalDetailMin, uiLabel1, IntervalDetailMax, LblSecond3, BtnReset });
+            LblInterval, LblIntervalList, IntervalListMin, LblTo1, IntervalListMax, LblSecond1,
+            LblIntervalNextPage, IntervalNextPageMin, LblTo2, IntervalNextPageMax, LblSecond2,
+            LblIntervalDetail, IntervalDetailMin, LblTo3, IntervalDetailMax, LblSecond3, BtnReset });
         TabFilters.Controls.AddRange(new Control[] { LblFilterUrls, FilterUrls });
         Tab1.TabPages.AddRange(new[] { TabOptions, TabFilters });
         Controls.Add(Tab1);
